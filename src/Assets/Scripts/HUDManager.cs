@@ -167,6 +167,7 @@ public class HUDManager : Singleton<HUDManager>
         He.HUDText(new Vector3(0, -425, 20), new Vector2(800, 100), HUDPanel.transform, "HUDTitle", 80, ParseString.stringList[5]); //построение заголовка рекордов
         He.HUDRecord(new Vector3(0, -650, 20), new Vector2(750, 300), HUDPanel.transform, "HUDRecord"); //построение зоны рекордов
         HUDPanel.AddComponent<HUDStat>(); //добавление класса вывода истории кармы
+        HUDPanel.GetComponent<HUDStat>().HUDRDetect(); //вывод удержанных спасений
         new RecordManager().Load(); //загрузка рекордов
     }
 

@@ -25,7 +25,7 @@ public class CardDay : Card, ICardLogic{
 
 	//必要ならここで状態を初期化する
 	public override void CardInit(){
-		for (int i = UpdateManager.id ; i < XmlLoader.listInfo.Count  ; i++){
+		for (int i = 0 ; i < XmlLoader.listInfo.Count  ; i++){
 			if (UpdateManager.fSpawn){
 				UpdateManager.fSpawn = false;
 				UpdateManager.id = 0;

@@ -32,6 +32,7 @@ public class CardRandom : Card, ICardLogic{
 			foreach (int re in GlobalManager.idRep){
 				if (re == UpdateManager.id){
 					CardInit();
+					return;
 				}
 			}
 		}catch{

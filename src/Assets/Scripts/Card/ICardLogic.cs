@@ -1,0 +1,4 @@
+public interface ICardLogic //логика карты, вызываемая каждый кадр
+{
+    void CardLogic();
+}
