@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -6,19 +8,14 @@ using Xunit;
 public class DataTests
 {
     [Theory]
-    [InlineData("English")]
-    [InlineData("Russian")]
-    public void EachLanguageLoadsWholeAndEveryPathAndIdItNamesExists(string lang)
+    [InlineData(0, "English")]
+    [InlineData(1, "Russian")]
+    public void EachLanguageLoadsWholeAndEveryPathAndIdItNamesExists(int langId, string lang)
     {
+        PlayerPrefs.path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+        PlayerPrefs.SetInt("LangId", langId);
+        Play.Launch(PlayerPrefs.path);
         string path = "Language/" + lang + "/";
-        new ParseString(path + "String");
-        new ParseDays(path + "Days");
-        ParsePers pers = new ParsePers();
-        pers.ParsePersNormal(path + "Pers");
-        pers.ParsePersGO(path + "PersGO");
-        new ParseAchiv(path + "Achiv");
-        new ParseHUD(path + "HUD");
-        new ParseLang(path + "Lang");
         Assert.Equal((15, 6, 8, 4), (ParseString.stringList.Count, ParseAchiv.aNameDict.Count, ParseHUD.HUDList.Count, ParseLang.langList.Count));
         Assert.All(ParseDays.dayDict.Values, day => Assert.StartsWith(path, day));
 
