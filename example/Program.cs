@@ -22,8 +22,9 @@ while ((line = Console.ReadLine()) != null)
         case "d": Host.Hold(KeyCode.D, 15); break;
         case "q": Host.Hold(KeyCode.Q, 1); break;
         case "click" when target?.GetComponent<Button>() != null: Host.Click(words[1]); break;
-        case "set" when target?.GetComponent<Scrollbar>() != null && words.Length > 2:
-            target.GetComponent<Scrollbar>().value = float.Parse(words[2], CultureInfo.InvariantCulture); break;
+        case "set" when target?.GetComponent<Scrollbar>() != null && words.Length > 2
+            && float.TryParse(words[2], CultureInfo.InvariantCulture, out float value):
+            target.GetComponent<Scrollbar>().value = value; break;
         default: Console.WriteLine("commands: a, d, q, click NAME, set NAME VALUE"); continue;
     }
     Host.Frame(40);

@@ -45,35 +45,35 @@ public class HUDStat : MonoBehaviour
     {
         if (Singleton<GlobalManager>.Instance.rMoney)
         {
-            GameObject.Find("RH1").SetActive(true);
+            transform.Find("HUDProgress/RH1").gameObject.SetActive(true);
         }
         else
         {
-            GameObject.Find("RH1").SetActive(false);
+            transform.Find("HUDProgress/RH1").gameObject.SetActive(false);
         }
         if (Singleton<GlobalManager>.Instance.rArmy)
         {
-            GameObject.Find("RH2").SetActive(true);
+            transform.Find("HUDProgress/RH2").gameObject.SetActive(true);
         }
         else
         {
-            GameObject.Find("RH2").SetActive(false);
+            transform.Find("HUDProgress/RH2").gameObject.SetActive(false);
         }
         if (Singleton<GlobalManager>.Instance.rPeople)
         {
-            GameObject.Find("RH3").SetActive(true);
+            transform.Find("HUDProgress/RH3").gameObject.SetActive(true);
         }
         else
         {
-            GameObject.Find("RH3").SetActive(false);
+            transform.Find("HUDProgress/RH3").gameObject.SetActive(false);
         }
         if (Singleton<GlobalManager>.Instance.rScience)
         {
-            GameObject.Find("RH4").SetActive(true);
+            transform.Find("HUDProgress/RH4").gameObject.SetActive(true);
         }
         else
         {
-            GameObject.Find("RH4").SetActive(false);
+            transform.Find("HUDProgress/RH4").gameObject.SetActive(false);
         }
 
     }

@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -84,6 +86,9 @@ public class JobTests
         Assert.Equal("Creditor", Play.Sprite("Back"));
         Assert.False(GameObject.Find("Card").GetComponent<Image>().enabled);
         Assert.Equal(4, PlayerPrefs.GetInt("R1Day"));
+        Input.touches.Add(new Touch { phase = TouchPhase.Ended }); //a tap beside the card
+        Host.Frame();
+        Input.touches.Clear();
 
         Host.Hold(KeyCode.Q, 1);
         Host.Frame(40);
@@ -120,6 +125,9 @@ public class JobTests
         Assert.Equal(("1", "1"), (Play.Text("CGood"), Play.Text("CEvil")));
         Assert.InRange(GameObject.Find("MGood").GetComponent<Image>().fillAmount, 0.2f, 0.5f);
         Assert.Equal(new[] { true, false, false, false }, new[] { "RH1", "RH2", "RH3", "RH4" }.Select(rh => GameObject.Find(rh) != null));
+        Play.G.rArmy = true;
+        GameObject.Find("HUDPanel").GetComponent<HUDStat>().HUDRDetect();
+        Assert.NotNull(GameObject.Find("RH2"));
         Assert.All(new[] { "CH1", "CH2", "CH3", "CH4" }, ch => Assert.Equal("RCont", Play.Sprite(ch)));
         DateTime now = DateTime.Now;
         Assert.Equal(($"1. {now.Day}.{now.Month}.{now.Year}", "2 days"), (Play.Text("Rec1Date"), Play.Text("Rec1Day")));
@@ -188,6 +196,12 @@ public class JobTests
         Play.Answer(KeyCode.D);
         Assert.Equal("1", Play.Text("Day"));
         Assert.Contains(Play.Text("PName"), new[] { "Канцлер Велл", "Генерал Харт", "Старейшина Мара", "Мастер Орин" });
+
+        Console.SetIn(new StringReader("click Set\nset MSBar abc\n"));
+        StringWriter shown = new StringWriter();
+        Console.SetOut(shown);
+        Assembly.Load("example").EntryPoint.Invoke(null, new object[] { new string[0] });
+        Assert.EndsWith("commands: a, d, q, click NAME, set NAME VALUE" + Environment.NewLine, shown.ToString());
     }
 
     [Fact]

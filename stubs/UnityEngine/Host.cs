@@ -1,5 +1,5 @@
 // Stand-in for the Unity player's frame loop, time and input: the host (the example or a test) plays
-// frames with Frame() and presses and releases keys; there is no touch screen.
+// frames with Frame(), presses and releases keys and puts touches; no collider is hit by a touch.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine.SceneManagement;
@@ -17,11 +17,12 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static int touchCount => 0;
+        public static List<Touch> touches = new List<Touch>();
+        public static int touchCount => touches.Count;
         public static Vector3 mousePosition;
         public static bool GetKey(KeyCode key) => Host.held.Contains(key);
         public static bool GetKeyUp(KeyCode key) => Host.released.Contains(key);
-        public static Touch GetTouch(int index) => default;
+        public static Touch GetTouch(int index) => touches[index];
     }
 
     public static class Time

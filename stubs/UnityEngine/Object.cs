@@ -131,6 +131,10 @@ namespace UnityEngine
         public Vector3 localPosition => parent is null ? position : position - parent.position;
         public void Translate(float x, float y, float z) => position += new Vector3(x, y, z);
         public void Rotate(float x, float y, float z) => rotation.eulerAngles += new Vector3(x, y, z);
+
+        // a path of child names; finds inactive children too
+        public Transform Find(string path) => path.Split('/').Aggregate(this, (t, name) =>
+            Host.objects.FirstOrDefault(o => t is not null && ReferenceEquals(o.transform.parent, t) && o.name == name)?.transform);
     }
 
     public class RectTransform : Transform

@@ -14,7 +14,7 @@ public class CardGO : Card, ICardLogic {
 		//タッチ処理
 		RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 		if (Input.touchCount > 0 &&
-			hit.transform.name == "Card" &&
+			hit.transform != null && hit.transform.name == "Card" &&
 			Input.GetTouch(0).phase == TouchPhase.Ended &&
 			!HUDManager.hud || Input.GetKeyUp(KeyCode.Q)) {
 			//Fspawn = trueの時だけリストを生成する
