@@ -19,10 +19,10 @@ public class ParseDays
 
         dayDict = new Dictionary<int, string>();
 
-        XmlNodeList achivNodes = xmlDoc.SelectNodes("/days/day");
-        foreach (XmlNode achiv in achivNodes)
+        XmlNodeList dayNodes = xmlDoc.SelectNodes("/days/day");
+        foreach (XmlNode day in dayNodes)
         {
-            dayDict.Add(int.Parse(achiv.SelectSingleNode("@dayId").Value), achiv.SelectSingleNode("@path").Value);
+            dayDict.Add(int.Parse(day.SelectSingleNode("@dayId").Value), day.SelectSingleNode("@path").Value);
         }
     }
 }

@@ -19,10 +19,10 @@ public class ParseString
 
         stringList = new List<string>();
 
-        XmlNodeList langNodes = xmlDoc.SelectNodes("/objects/string/object");
-        foreach (XmlNode lang in langNodes)
+        XmlNodeList stringNodes = xmlDoc.SelectNodes("/objects/string/object");
+        foreach (XmlNode stringNode in stringNodes)
         {
-            stringList.Add(lang.InnerText);
+            stringList.Add(stringNode.InnerText);
         }
     }
 }
