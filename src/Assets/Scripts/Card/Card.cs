@@ -23,7 +23,7 @@ public abstract class Card {
 
 	//カードの情報を更新する
 	public virtual void CardInfo(){
-		CardScript.go.GetComponent<Image>().sprite = Resources.Load<Sprite>(ParsePers.pImageDict[XmlLoader.listInfo[UpdateManager.id].imageId]);
+		CardScript.cardImage.sprite = Resources.Load<Sprite>(ParsePers.pImageDict[XmlLoader.listInfo[UpdateManager.id].imageId]);
 		Singleton<GlobalManager>.Instance.pName.text = ParsePers.pNameDict[XmlLoader.listInfo[UpdateManager.id].nameId];
 		Singleton<GlobalManager>.Instance.pPosit.text = ParsePers.pPositDict[XmlLoader.listInfo[UpdateManager.id].nameId];
 		Singleton<GlobalManager>.Instance.mText.text = XmlLoader.listInfo[UpdateManager.id].mainText.Replace("\\n", "\n");

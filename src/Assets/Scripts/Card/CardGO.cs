@@ -39,7 +39,7 @@ public class CardGO : Card, ICardLogic {
 	
 	//カード情報を更新する
 	public override void CardInfo() {
-		CardScript.go.enabled = false;
+		CardScript.cardImage.enabled = false;
 		Singleton<GlobalManager>.Instance.pName.text = ParsePers.gNameDict[XmlLoader.listInfo[UpdateManager.id].nameId];
 		Singleton<GlobalManager>.Instance.pPosit.text = ParsePers.gPositDict[XmlLoader.listInfo[UpdateManager.id].nameId];
 		Singleton<GlobalManager>.Instance.mText.text = XmlLoader.listInfo[UpdateManager.id].mainText.Replace("\\n", "\n");

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class CardScript : MonoBehaviour {
 	//カード状態
-	public static Image go;
+	public static Image cardImage;
 	public Text lText;
 	public Text rText;
 	public static Transform cardT;
@@ -11,7 +11,7 @@ public class CardScript : MonoBehaviour {
 	ICardLogic cl;
 
 	private void Start(){
-		go = GetComponent<Image>();
+		cardImage = GetComponent<Image>();
 		Singleton<GlobalManager>.Instance.cam.GetComponent<HUDManager>().InitCardStat();
 		//現在のステータスの状況を確認する
 		Singleton<GlobalManager>.Instance.cam.GetComponent<UpdateManager>().CheckState();
