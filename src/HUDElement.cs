@@ -45,7 +45,7 @@ public class HUDElement : MonoBehaviour
     {
         HUDManager.hud=false;
         Singleton<GlobalManager>.Instance.cam.GetComponent<SoundManager>().PlaySound("Sound/Effect/Flip");
-        Destroy(GameObject.Find("HUDPanel").gameObject);
+        Destroy(GameObject.Find("HUDPanel"));
  
     }
 
@@ -78,7 +78,7 @@ public class HUDElement : MonoBehaviour
     {
         HUDText(new Vector3(0, -75, 20), new Vector2(800, 50), GameObject.Find("HUDPanel").transform, "TEffect", 50, ParseString.stringList[4]);
 
-        Sprite[] HUDSprite = Resources.LoadAll<Sprite>("Image/HUD/HUDBar") as Sprite[];
+        Sprite[] HUDSprite = Resources.LoadAll<Sprite>("Image/HUD/HUDBar");
         GameObject hud = new GameObject(name);
         hud.transform.parent = par;
         hud.transform.position = pos;
@@ -207,7 +207,7 @@ public class HUDElement : MonoBehaviour
         GameObject tit = HUDText(new Vector3(hdl.transform.position.x, hdl.transform.position.y+125, 20), new Vector2(500, 50), hdl.transform, "HUDTitle", 50, title);
         tit.AddComponent<LayoutElement>().ignoreLayout=true;
 
-        Sprite[] HUDSprite = (Resources.LoadAll<Sprite>("Image/Language/Language") as Sprite[]);
+        Sprite[] HUDSprite = Resources.LoadAll<Sprite>("Image/Language/Language");
 
         for (int i = 0; i < 2; i++)
         {
