@@ -15,7 +15,7 @@ public class GlobalManager : Singleton<GlobalManager> // глобальный у
     public float money = 25f, army = 25f, people = 25f, science = 25f; //показатели
     [HideInInspector]
     public Text dText, yText; //текст дня и текст года
-    public bool rMoney, rArmy, rPeople, rScience; //удержание правого выбора для перелистывания события в ЛКМ
+    public bool rMoney, rArmy, rPeople, rScience; //полученные спасения показателей
     public bool lChoise, rChoise; //какой вариант используется
     public static Queue<int> idRep; //очередь id
     public static List<bool> HUDTAchiv, HUDTPers; //триггеры прочитанных достижений и изученных персонажей

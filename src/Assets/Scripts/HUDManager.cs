@@ -6,7 +6,7 @@ public class HUDManager : Singleton<HUDManager>
     //переменные
     public Image[] iChStat; //иконки выбора
     public Image[] mStat; //показатели
-    private float fAMoney, fAArmy, fAPeople, fAScience; //заголовки для показателей
+    private float fAMoney, fAArmy, fAPeople, fAScience; //доли показателей для баров
     private GameObject HUDPanel, HUDCanvas, HUDClose; //игровые панели, канвас, кнопки
     private HUDElement He; 
 
@@ -177,8 +177,8 @@ public class HUDManager : Singleton<HUDManager>
         He.HUDText(new Vector3(0, 750, 20), new Vector2(800, 100), HUDPanel.transform, "HUDTitle", 80, ParseString.stringList[7]); //построение заголовка
         He.HUDLine(new Vector3(0, 682, 20), new Vector2(750, 5), HUDPanel.transform, "HUDLine"); //построение разделительной линии
         He.HUDSB(new Vector3(0, -50, 30), new Vector2(750, 1350), HUDPanel.transform, "HUDSB", new Vector3(0, -725, 30), new Vector2(750, 2700)); //построение базовой зоны вывода
-        GameObject cont = GameObject.Find("HUDSBCont"); //поиск зоны для создания в ней нужного числа достижений
-        HUDPanel.AddComponent<HUDPers>(); //добавление класса для хранения и управления достижениями
+        GameObject cont = GameObject.Find("HUDSBCont"); //поиск зоны для создания в ней нужного числа персонажей
+        HUDPanel.AddComponent<HUDPers>(); //добавление класса для хранения и управления персонажами
         for (int i = 0; i < ParsePers.pImageDict.Count-1; i++) //добавление в эту зону иконки насчитываемого количества персонажей
         {
             GameObject persImage = He.HUDIcon(new Vector3(0, 0, 20), new Vector2(0, 0), cont.transform, "HUDP" + i, "Image/Empty"); //у иконки выбраны параметры
@@ -206,7 +206,7 @@ public class HUDManager : Singleton<HUDManager>
     public void HUDSetInit() //инициализация меню настроек
     {
         HUDClose = He.HUDClose(new Vector3(400, 825, 21), new Vector2(180, 180), HUDPanel.transform, "HUDClose");
-        HUDClose.GetComponent<Button>().onClick.AddListener(delegate { new SaveLoadManager().SaveVolume(); }); //кнопка закрытия обнаружения (с добавлением метода при нажатии, метод сохранения настроек)
+        HUDClose.GetComponent<Button>().onClick.AddListener(delegate { new SaveLoadManager().SaveVolume(); }); //кнопка закрытия (с добавлением метода при нажатии, метод сохранения настроек)
         He.HUDText(new Vector3(0, 750, 20), new Vector2(800, 100), HUDPanel.transform, "HUDTitle", 80, ParseString.stringList[8]);
         He.HUDLine(new Vector3(0, 682, 20), new Vector2(750, 5), HUDPanel.transform, "HUDLine");
         He.HUDScroll(new Vector3(0, 550, 30), new Vector2(800, 175), HUDPanel.transform, "HUDMScroll", "MSBar", ParseString.stringList[9]); //строение полосы громкости мелодии
