@@ -182,7 +182,7 @@ public class HUDManager : Singleton<HUDManager>
         for (int i = 0; i < ParsePers.pImageDict.Count-1; i++) //добавление в эту зону иконки насчитываемого количества персонажей
         {
             GameObject persImage = He.HUDIcon(new Vector3(0, 0, 20), new Vector2(0, 0), cont.transform, "HUDP" + i, "Image/Empty"); //у иконки выбраны параметры
-            He.HUDText(new Vector3(persImage.transform.position.x, persImage.transform.position.y+-225, persImage.transform.position.z+20), new Vector2(350, 50), persImage.transform, "HUDPN"+i, 50, "???"); //построение подписи имени
+            He.HUDText(new Vector3(persImage.transform.position.x, persImage.transform.position.y-225, persImage.transform.position.z+20), new Vector2(350, 50), persImage.transform, "HUDPN"+i, 50, "???"); //построение подписи имени
         }
         HUDPanel.GetComponent<HUDPers>().CheckTrig(); //определение статуса триггеров (изучен персонаж или нет)
     }
@@ -198,7 +198,7 @@ public class HUDManager : Singleton<HUDManager>
         for (int i = 0; i < 6; i++)
         {
             GameObject achivImage = He.HUDIcon(new Vector3(0, 0, 20), new Vector2(0, 0), cont.transform, "HUDA" + i, "Image/Achiv");
-            He.HUDText(new Vector3(achivImage.transform.position.x, achivImage.transform.position.y+-225, achivImage.transform.position.z+20), new Vector2(350, 50), achivImage.transform, "HUDAN"+i, 50, "???");
+            He.HUDText(new Vector3(achivImage.transform.position.x, achivImage.transform.position.y-225, achivImage.transform.position.z+20), new Vector2(350, 50), achivImage.transform, "HUDAN"+i, 50, "???");
         }
         HUDPanel.GetComponent<HUDAchiv>().CheckTrig();
     }
